@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class AddCoinButon : MonoBehaviour {
+	void OnMouseDown(){
+		EffectSoundMenu.instance.PlayMusic (0);
+		// Does nothing until the help is finished.
+		if(StaticLOLDefends.isHelped){
+			this.transform.localScale = new Vector3 (1.1f, 1.1f, 1.1f);
+		}
+	}
+
+	void OnMouseUp(){
+		if(StaticLOLDefends.isHelped){
+			this.transform.localScale = new Vector3 (1f, 1f, 1f);
+			MenuController.intance.ViewInApp ();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class ButtonFirstTime : MonoBehaviour {
+	public int id;
+	void OnMouseDown(){
+		transform.localScale += new Vector3 (0.1f, 0.1f, 0.1f);
+	}
+	void OnMouseUp(){
+		transform.localScale -= new Vector3 (0.1f, 0.1f, 0.1f);
+		if (id == 0) {
+			transform.parent.gameObject.SetActive (false);
+		} else {
+			transform.parent.gameObject.SetActive (false);
+			MenuController.intance.ViewInApp ();
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class MoreButtonChildController : MonoBehaviour {
+	public int idButton;
+	float timeCount;
+	void OnMouseDown(){
+		EffectSoundMenu.instance.PlayMusic (0);
+		// isClick is false while the open or close animation runs, so taps during an animation are
+		// ignored.
+		if (StaticLOLDefends.isHelped) {
+			if(MoreButtonController.instance.isClick){
+				switch (idButton) {
+				case 0:
+					if(!MoreButtonController.instance.isOpen){
+						MoreButtonController.instance.Open ();
+					}else{
+						MoreButtonController.instance.Close ();
+					} 
+					break;
+		
+				}
+			}
+		}
+	}
+}
