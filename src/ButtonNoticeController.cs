@@ -51,6 +51,11 @@ public class ButtonNoticeController : MonoBehaviour
                         Application.Quit();
                         break;
                     }
+                case 8:
+                    {
+                        BridgePaymentWinphone.ShowPayment(MenuController.intance);
+                        break;
+                    }
                 case (int)StaticLOLDefends.IdDialog.NOTENOUGHDIAMONINGAME:
                     {
                         MenuController.intance.ViewInApp();

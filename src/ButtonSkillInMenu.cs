@@ -145,7 +145,7 @@ public class ButtonSkillInMenu : MonoBehaviour
             if (StaticLOLDefends.dameSkill < StaticLOLDefends.listItemInfor[idSkill].dame)
             {
                 StaticLOLDefends.dameSkill = StaticLOLDefends.listItemInfor[idSkill].dame;
-                StaticLOLDefends.dameSkill = 15;
+                StaticLOLDefends.countDameSkill = 15;
             }
         }
         else

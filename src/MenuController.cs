@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Text;
 using UnityEngine.UI;
-using BridgePaymentWinphone;
+using static BridgePaymentWinphone;
 
 
 /// <summary>
@@ -310,6 +310,8 @@ public class MenuController : MonoBehaviour, IBridgePaymentUnityListener
     }
     public void ViewFirst(bool  flag)
     {
+        isViewItemFirst = flag;
+        itemFirst.SetActive(flag);
     }
 
     

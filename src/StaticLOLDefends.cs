@@ -6,6 +6,18 @@ using System.Collections.Generic;
 /// </summary>
 public class StaticLOLDefends{
 
+	/// <summary>
+	/// Dialog ids that the menu buttons act on.
+	/// </summary>
+	public enum IdDialog
+	{
+		NOTENOUGHDIAMON = 0,
+		LOCKHERO = 1,
+		LOCKITEM = 2,
+		NOTENOUGHDIAMONINGAME = 5,
+		QUITAPP = 6
+	}
+
 	//infor item
 	public static ItemInfor itemInforAddProfile;
 
