@@ -8,9 +8,9 @@ public class ButtonFirstTime : MonoBehaviour {
 	void OnMouseUp(){
 		transform.localScale -= new Vector3 (0.1f, 0.1f, 0.1f);
 		if (id == 0) {
-			transform.parent.gameObject.SetActive (false);
+			MenuController.intance.ViewFirst (false);
 		} else {
-			transform.parent.gameObject.SetActive (false);
+			MenuController.intance.ViewFirst (false);
 			MenuController.intance.ViewInApp ();
 		}
 	}
