@@ -71,7 +71,7 @@ public class CharacterController : MonoBehaviour
 	public List<Transform> listTowerSuloka;
 
 	public int[] percenDameBuff;
-	private int percenSolukadame;
+	private float percenSolukadame;
 
 	void Start ()
 	{
@@ -203,9 +203,8 @@ public class CharacterController : MonoBehaviour
 						if (listSolukaOfMe [i].gameObject.activeInHierarchy) {
 							if (!characterControllerSoluka) {
 								characterControllerSoluka = listSolukaOfMe [i];
-								// Integer division by 100 leaves the result whole: 15 gives 0 and
-								// 100 gives 1, so only values of 100 or more add anything.
-								percenSolukadame = characterControllerSoluka.percenDameBuff [characterControllerSoluka.levelTower - 1] / 100;
+								// The aura percent becomes a share of damage: 15 gives 0.15.
+								percenSolukadame = characterControllerSoluka.percenDameBuff [characterControllerSoluka.levelTower - 1] / 100f;
 							}
 						} else {
 							if (characterControllerSoluka == listSolukaOfMe [i]) {

@@ -19,6 +19,7 @@ public class CountDownController : MonoBehaviour
         gameObject.SetActive(false);
         transform.localPosition = new Vector3(19.47f, 3.13f, -9);
         MenuGamePlay.intance.UpdateCoinAll();
+        MenuGamePlay.intance.updateHeart();
         StaticLOLDefends.isStart = true;
         BuyButton.instance.CreateButtonOneHero();
         MenuGamePlay.intance.UpdateTurn(1);

@@ -58,9 +58,9 @@ public class TypeTwoFly : MonoBehaviour {
 	}
     void Fly()
     {
-        // Translate uses local space by default, so the world direction is turned by the rotation
-        // set in Rotate; change them together.
-        transform.Translate(vectorOrientation * speddMove * Time.deltaTime * StaticLOLDefends.gameSpeed);
+        // vectorOrientation is already a world direction, so it is not turned again by the rotation
+        // set in Rotate.
+        transform.Translate(vectorOrientation * speddMove * Time.deltaTime * StaticLOLDefends.gameSpeed, Space.World);
     }
     bool isActive()
     {

@@ -617,6 +617,9 @@ namespace UnityEngine
 
 	public enum KeyCode { None = 0, Escape = 27 }
 
+	/// <summary>The space a Transform.Translate moves in.</summary>
+	public enum Space { World = 0, Self = 1 }
+
 	public static class Input
 	{
 		public static bool GetKeyDown(KeyCode key) { return Engine.keysDown.Contains(key); }
