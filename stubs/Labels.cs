@@ -2,38 +2,29 @@
 // (setText, then Build shows the text), and the ad bridge BridgeHelper (records, shows no ad).
 using UnityEngine;
 
+/// What both label libraries' LabelGui do here.
+public abstract class LabelGuiStandIn : MonoBehaviour
+{
+	public string text = "";
+	[SerializeField] string shownText = "";
+
+	public void setText(string value) { text = value ?? ""; }
+
+	/// Makes the label show the text last set.
+	public void Build() { shownText = text; }
+
+	/// The text shown since the last Build().
+	public string shown { get { return shownText; } }
+}
+
 namespace EvmeTo
 {
-	public class LabelGui : MonoBehaviour
-	{
-		public string text = "";
-		[SerializeField] string shownText = "";
-
-		public void setText(string value) { text = value ?? ""; }
-
-		/// Makes the label show the text last set.
-		public void Build() { shownText = text; }
-
-		/// The text shown since the last Build().
-		public string shown { get { return shownText; } }
-	}
+	public class LabelGui : LabelGuiStandIn { }
 }
 
 namespace BaPK
 {
-	public class LabelGui : MonoBehaviour
-	{
-		public string text = "";
-		[SerializeField] string shownText = "";
-
-		public void setText(string value) { text = value ?? ""; }
-
-		/// Makes the label show the text last set.
-		public void Build() { shownText = text; }
-
-		/// The text shown since the last Build().
-		public string shown { get { return shownText; } }
-	}
+	public class LabelGui : LabelGuiStandIn { }
 }
 
 /// The ad bridge: records the requested state, shows no ad.
