@@ -187,8 +187,8 @@ public class CharacterController : MonoBehaviour
 				// Check Skill Soluka
 				if (listSolukaOfMe.Count != 0) {
 					if (!solukaBuff) {
-						// Setting isSolukaBuff here, before the check above has added the bonus,
-						// means this frame's damage bonus is never added for this aura instance.
+						// isSolukaBuff stays false, so the check above adds the bonus on the next
+						// frame, once percenSolukadame is set below.
 						solukaBuff = BulletPool.instance.GetObjectForType ("Suoluka_Skill_Under", false, false);
 						solukaBuff.transform.localScale = new Vector3 (1, 1, 1);
 						solukaBuff.transform.parent = transform;
@@ -197,7 +197,6 @@ public class CharacterController : MonoBehaviour
 						} else {
 							solukaBuff.transform.localPosition = new Vector3 (0, 0, 0);
 						}
-						isSolukaBuff = true;
 					}
 					for (int i = 0; i < listSolukaOfMe.Count; i++) {
 						if (listSolukaOfMe [i].gameObject.activeInHierarchy) {
@@ -1236,14 +1235,14 @@ public class CharacterController : MonoBehaviour
         target2 = null;
         target3 = null;
 
-		// A sold tower 7 strips the aura visuals it placed on allied towers.
+		// A sold tower 7 strips the aura visuals it placed on allied towers; each of them takes
+		// the aura's bonus back on its next Update, as isSolukaBuff is still set.
 		foreach (Transform contTf in listTowerSuloka) {
 			if (contTf.gameObject.activeInHierarchy) {
 				CharacterController cont2 = contTf.GetComponent<CharacterController> ();
 				if (cont2.solukaBuff) {
 					BulletPool.instance.PoolObject (cont2.solukaBuff);
 					cont2.solukaBuff = null;
-					cont2.isSolukaBuff = false;
 				}
 			}
 		}
