@@ -1201,6 +1201,8 @@ public class CharacterController : MonoBehaviour
 		isEndAnimation = true;
 		isSkill = false;
 		allMoney = costArray [0];
+		// A hero taken from the pool again starts without the bonuses it had.
+		percenAddDame = 0;
 		circleColider.radius = rangeArray [0];
 		tempTimeDelayFire = speedFireArray [0] - StaticLOLDefends.itemInforAddProfile.speed / 100f * speedFireArray [0];
 

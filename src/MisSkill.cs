@@ -125,6 +125,7 @@ public class MisSkill : MonoBehaviour {
         if (other.tag.Equals("Enemy") || other.tag.Equals("Tree"))
         {
             CreatEffectHurt("MonsterBeHitByMissSkill", other.transform, other.transform.position);
+            Reset();
             BulletPool.instance.PoolObject(this.gameObject);
         }
 

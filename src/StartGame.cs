@@ -84,8 +84,7 @@ public class StartGame : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Rebuilt from zero on every start. Only item ids below 10 count, and each one overwrites the
-	/// fields, so the last such item in the list wins rather than values adding up.
+	/// Rebuilt from zero on every start. Only item ids below 10 count, and their values add up.
 	/// </summary>
 	void SetItemInforAddProfile ()
 	{
@@ -93,14 +92,14 @@ public class StartGame : MonoBehaviour
 		StaticLOLDefends.itemInforAddProfile = new ItemInfor (string.Empty, 0, 0, 0, 0f, 0, 0, 0, 0, 0, 0, string.Empty);
 		foreach (int itemid in StaticLOLDefends.itemSelectted) {
 			if (itemid < 10) {
-				StaticLOLDefends.itemInforAddProfile.dame = StaticLOLDefends.listItemInfor [itemid].dame;
-				StaticLOLDefends.itemInforAddProfile.speed = StaticLOLDefends.listItemInfor [itemid].speed;
-				StaticLOLDefends.itemInforAddProfile.crit = StaticLOLDefends.listItemInfor [itemid].crit;
-				StaticLOLDefends.itemInforAddProfile.blood = StaticLOLDefends.listItemInfor [itemid].blood;
-				StaticLOLDefends.itemInforAddProfile.startGood = StaticLOLDefends.listItemInfor [itemid].startGood;
-				StaticLOLDefends.itemInforAddProfile.extirpateGood = StaticLOLDefends.listItemInfor [itemid].extirpateGood;
-				StaticLOLDefends.itemInforAddProfile.secondsGood = StaticLOLDefends.listItemInfor [itemid].secondsGood;
-				StaticLOLDefends.itemInforAddProfile.percentDame = StaticLOLDefends.listItemInfor [itemid].percentDame;
+				StaticLOLDefends.itemInforAddProfile.dame += StaticLOLDefends.listItemInfor [itemid].dame;
+				StaticLOLDefends.itemInforAddProfile.speed += StaticLOLDefends.listItemInfor [itemid].speed;
+				StaticLOLDefends.itemInforAddProfile.crit += StaticLOLDefends.listItemInfor [itemid].crit;
+				StaticLOLDefends.itemInforAddProfile.blood += StaticLOLDefends.listItemInfor [itemid].blood;
+				StaticLOLDefends.itemInforAddProfile.startGood += StaticLOLDefends.listItemInfor [itemid].startGood;
+				StaticLOLDefends.itemInforAddProfile.extirpateGood += StaticLOLDefends.listItemInfor [itemid].extirpateGood;
+				StaticLOLDefends.itemInforAddProfile.secondsGood += StaticLOLDefends.listItemInfor [itemid].secondsGood;
+				StaticLOLDefends.itemInforAddProfile.percentDame += StaticLOLDefends.listItemInfor [itemid].percentDame;
 			}
 		}
 	}
