@@ -3,7 +3,7 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// The console start: dotnet run --project host [-- SCENE] [--prefs FILE] [--seed N].
+/// The console start: dotnet run --project host [-- SCENE] [--prefs FILE] [--seed N], SCENE Menu or Test.
 /// Loads SCENE (default Menu), then runs the commands read from stdin, one per line.
 /// </summary>
 public static class Program
@@ -38,9 +38,10 @@ public static class Program
             }
         }
         Game.Setup(prefs, seed);
-        if (scene != "Menu" && scene != "GamePlay" && scene != "Test")
+        // GamePlay is reached from the menu, which sets up the battle it reads.
+        if (scene != "Menu" && scene != "Test")
         {
-            Console.WriteLine("no scene named '" + scene + "' (Menu, GamePlay, Test)");
+            Console.WriteLine("no scene to start named '" + scene + "' (Menu, Test)");
             return 2;
         }
         Engine.LoadScene(scene);
