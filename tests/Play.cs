@@ -33,6 +33,10 @@ static class Play
 		}
 		if (!keepPrefs || prefsFile == null)
 		{
+			if (prefsFile != null)
+			{
+				File.Delete(prefsFile);
+			}
 			prefsFile = Path.Combine(Path.GetTempPath(), "td-test-" + Guid.NewGuid().ToString("N") + ".prefs");
 		}
 		Game.Setup(prefsFile, seed);
