@@ -52,17 +52,9 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		[field: SerializeField] public AudioClip clip { get; set; }
-		[NonSerialized] double playedAt = double.NegativeInfinity;
-		[NonSerialized] AudioClip playing;
 
-		public void Play()
-		{
-			playing = clip;
-			playedAt = Engine.time;
-		}
-
-		/// True from Play until the clip's length of game time has passed.
-		public bool isPlaying { get { return playing != null && Engine.time - playedAt < playing.length; } }
+		/// There is no sound device here: nothing is heard.
+		public void Play() { }
 	}
 
 	public class TextAsset : Object

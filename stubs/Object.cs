@@ -29,7 +29,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return objName; } set { objName = value ?? ""; } }
 
-		public int GetInstanceID() { return id; }
 
 		internal Object ShallowCopy()
 		{
@@ -225,7 +224,6 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
 		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Vector3 localScale { get { return localScl; } set { localScl = value; } }
-		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
 
 		public Vector3 position
 		{
