@@ -28,16 +28,12 @@ namespace UnityEngine
 
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
-
 		internal Sprite() { }
 
-		/// A sprite showing that part of the texture; it carries the texture's name.
+		/// A sprite showing part of the texture (nothing is drawn here); it carries the texture's name.
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture == null ? "" : texture.name };
+			return new Sprite { name = texture == null ? "" : texture.name };
 		}
 	}
 
@@ -123,16 +119,14 @@ namespace UnityEngine
 			}
 		}
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-		public static int GetInt(string key, int defaultValue)
+		public static int GetInt(string key)
 		{
-			return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+			return values.TryGetValue(key, out object v) && v is int i ? i : 0;
 		}
 
-		public static string GetString(string key) { return GetString(key, ""); }
-		public static string GetString(string key, string defaultValue)
+		public static string GetString(string key)
 		{
-			return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+			return values.TryGetValue(key, out object v) && v is string s ? s : "";
 		}
 
 		public static void SetInt(string key, int value) { values[key] = value; }
