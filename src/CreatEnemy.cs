@@ -109,9 +109,9 @@ public class CreatEnemy : MonoBehaviour
 				}
 			}
 		} else {
-			// After the last turn, the level is won once no children remain and hearts are above
-			// zero.
-			if (this.transform.childCount == 0) {
+			// After the last turn, the level is won once no children remain, no turn is still
+			// queued and hearts are above zero.
+			if (this.transform.childCount == 0 && this.listTurn.Count == 0) {
 				if (StaticLOLDefends.heart > 0) {
 					StaticLOLDefends.statusCurent = 1;
 				}

@@ -658,12 +658,12 @@ public class MonsterController : MonoBehaviour
 
         effectStart = null;
 
-        // Effect objects go back to the pool, but the fields themselves are not nulled, because
-        // the overload takes the object by value.
-        ResetEffect(stunClone, ref countTimeStun);
-        ResetEffect(slowClone, ref countTimeSlow);
-        ResetEffect(iceClone, ref countTimeIce);
-        ResetEffect(burningClone, ref countTimeBurning);
+        // Effect objects go back to the pool and the fields are nulled, so a reused enemy holds
+        // none of them.
+        ResetEffect(ref stunClone, ref countTimeStun);
+        ResetEffect(ref slowClone, ref countTimeSlow);
+        ResetEffect(ref iceClone, ref countTimeIce);
+        ResetEffect(ref burningClone, ref countTimeBurning);
 
         countTimeSlowReal = 0;
     }
@@ -1042,7 +1042,7 @@ public class MonsterController : MonoBehaviour
         }
     }
 
-    void ResetEffect(GameObject effect, ref float countEffect)
+    void ResetEffect(ref GameObject effect, ref float countEffect)
     {
         if (effect)
         {

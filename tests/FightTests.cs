@@ -167,6 +167,17 @@ public class FightTests
 		HeldBack(5, false, 10, enemy => enemy.slowClone);
 		HeldBack(0, true, 1, enemy => enemy.stunClone);
 		HeldBack(5, true, 11, enemy => enemy.iceClone);
+
+		// An enemy that falls while stunned gives its stun back to the pool and keeps no hold on it.
+		BattleTests.ToBattle(0, "LOLDefendsSelectHero_BRARETO", "0;");
+		StaticLOLDefends.listCharacterData[0].rateSkillArray[0] = 100;
+		StaticLOLDefends.listBulletData[1].rateStunArray[0] = 100;
+		StaticLOLDefends.listBulletData[1].dameArray[0] = 10000;
+		BattleTests.BuildHero("Land_5_4", 0);
+		Play.Until(() => StaticLOLDefends.minionResult > 0, 30, "an enemy to fall");
+		Assert.Contains(Play.Find("EffectPoolContainer").transform.Cast<Transform>(), effect => effect.name == "Stun");
+		Assert.All(Play.Find("ContainEnemy").GetComponentsInChildren<MonsterController>(true), enemy => Assert.Null(enemy.stunClone));
+		Assert.Empty(Engine.Errors);
 	}
 
 	/// <summary>
