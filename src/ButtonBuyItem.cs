@@ -5,7 +5,7 @@ public class ButtonBuyItem : MonoBehaviour {
 		EffectSoundMenu.instance.PlayMusic(1);
 		if (StaticLOLDefends.isHelped) {
 			// Grows by 10 per axis, which assumes a large base scale. OnMouseUp takes the same 10
-			// off on every path.
+			// off after a press that grew it.
 			this.transform.localScale += new Vector3(10,10,10);
 		}else{
 			if(StaticLOLDefends.countIdHelp==3){
@@ -16,6 +16,7 @@ public class ButtonBuyItem : MonoBehaviour {
 
 	void OnMouseUp(){
 		int id = MenuController.intance.idItem;
+		bool isGrown = StaticLOLDefends.isHelped || StaticLOLDefends.countIdHelp == 3;
 		if(StaticLOLDefends.isHelped){
 			// Items stop at max. Buying at max does nothing, with no dialog.
 			if ((StaticLOLDefends.listItemCount [id] < StaticLOLDefends.listItemInfor [id].max)) {
@@ -54,7 +55,8 @@ public class ButtonBuyItem : MonoBehaviour {
 		
 		// Runs on every release, whether or not anything was bought.
 		MenuController.intance.updateUnlockItem ();
-		this.transform.localScale -= new Vector3(10,10,10);
+		if (isGrown)
+			this.transform.localScale -= new Vector3(10,10,10);
 	}
 	
 

@@ -13,6 +13,7 @@ public class ButtonSkillInMenu : MonoBehaviour
     public LabelGui timeSkill;
     public GameObject countDown;
     private SpriteRenderer countDownSpriteRenderer;
+    private Sprite countDownSprite;
     public Texture2D texture;
     private float timeCount;
     // Use this for initialization
@@ -183,7 +184,11 @@ public class ButtonSkillInMenu : MonoBehaviour
         {
             height = 0;
         }
-        // Pivot at the bottom centre, so the bar shrinks downward from the top.
-        countDownSpriteRenderer.sprite = Sprite.Create(texture, new Rect(0, 0, 71, height), new Vector2(0.5f, 0));
+        // Pivot at the bottom centre, so the bar shrinks downward from the top. The last frame's
+        // sprite is destroyed as the new one replaces it.
+        if (countDownSprite)
+            Destroy(countDownSprite);
+        countDownSprite = Sprite.Create(texture, new Rect(0, 0, 71, height), new Vector2(0.5f, 0));
+        countDownSpriteRenderer.sprite = countDownSprite;
     }
 }

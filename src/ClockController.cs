@@ -7,10 +7,11 @@ public class ClockController : MonoBehaviour {
 	float neoMiniusZRotation;
 
 	void Start () {
-		miniusZRotation = minius.eulerAngles.z;
-		minius.eulerAngles = new Vector3(0, 0, miniusZRotation);
+		// The angles are kept negated, as RunClock shows them.
+		miniusZRotation = -minius.eulerAngles.z;
+		minius.eulerAngles = new Vector3(0, 0, -miniusZRotation);
 		neoMiniusZRotation = miniusZRotation;
-		hourZRotation = hour.eulerAngles.z;
+		hourZRotation = -hour.eulerAngles.z;
 
 		// The first tick comes after 3.3 s, then one tick per second.
 		InvokeRepeating("RunClock", 3.3f, 1);

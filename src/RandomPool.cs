@@ -36,6 +36,8 @@ public class RandomPool : MonoBehaviour {
 	void Contructor()
 	{
 		
+		curentObject = new GameObject ("RandomPoolCurrent");
+
 		containerObject = new GameObject ("RandomPoolContainer");
 		containerObject.transform.parent = transform.parent;
 		

@@ -11,6 +11,7 @@ public class TargetController : MonoBehaviour {
 		TexttureObjects = this.gameObject.GetComponentsInChildren<SpriteRenderer>();
 		instance = this;
 		neoPosition = transform.position;
+		neoParent = transform.parent;
 	}
 
 	void ChangeSortLayer (int idLayer) {
@@ -92,7 +93,7 @@ public class TargetController : MonoBehaviour {
 
 	public void Hide () {
 		this.transform.parent = neoParent;
-		// This restores the position recorded in Start.
+		// This restores the parent and position recorded in Start.
 		this.transform.position = neoPosition;
 	}
 }

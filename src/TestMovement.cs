@@ -38,6 +38,11 @@ public class TestMovement : MonoBehaviour {
 			// The bullet moves linearly. For example, with a duration of 0.5, 0.25 seconds in
 			// gives percent 0.5, which is halfway.
 			percent= stateTime/duration;
+			// At its destination the bullet stops there and is destroyed.
+			if (percent >= 1) {
+				percent = 1;
+				Destroy(gameObject);
+			}
 
 			// z is forced to 0 here, even though the bullet was spawned at z -2.
 			transform.position=new  Vector3(startVect.x+(destVect.x-startVect.x)*percent,startVect.y+(destVect.y-startVect.y)*percent,0);

@@ -119,14 +119,15 @@ public class TypeOneFly : MonoBehaviour
             float tempDistanceTempToObject = Vector2.Distance(temp, target.position);
             if (target.transform.position.y >= transform.position.y)
             {
-                // The try covers the angle calculation too, but Acos gives NaN rather than
-                // throwing when the shot sits on its target.
+                // Acos gives NaN rather than throwing when the shot sits on its target or rounding
+                // takes its argument past one; the shot then keeps its last rotation.
                 try
                 {
 
                     ang = Mathf.Acos((tempDistanceBulletToTemp * tempDistanceBulletToTemp + tempDistanceBulletToObject * tempDistanceBulletToObject - tempDistanceTempToObject * tempDistanceTempToObject) / (2 * tempDistanceBulletToTemp * tempDistanceBulletToObject)) * Mathf.Rad2Deg;
 
-                    transform.rotation = Quaternion.Euler(0.0f, 0.0f, ang);
+                    if (!float.IsNaN(ang))
+                        transform.rotation = Quaternion.Euler(0.0f, 0.0f, ang);
                 }
                 catch
                 {
@@ -137,7 +138,8 @@ public class TypeOneFly : MonoBehaviour
                 try
                 {
                     ang = Mathf.Acos((tempDistanceBulletToTemp * tempDistanceBulletToTemp + tempDistanceBulletToObject * tempDistanceBulletToObject - tempDistanceTempToObject * tempDistanceTempToObject) / (2 * tempDistanceBulletToTemp * tempDistanceBulletToObject)) * Mathf.Rad2Deg;
-                    transform.rotation = Quaternion.Euler(0.0f, 0.0f, -ang);
+                    if (!float.IsNaN(ang))
+                        transform.rotation = Quaternion.Euler(0.0f, 0.0f, -ang);
 
                 }
                 catch
