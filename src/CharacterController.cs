@@ -794,12 +794,14 @@ public class CharacterController : MonoBehaviour
 								targetTempMore.isTarget = false;
 								target = listTarget [i].transform;
 								listTarget [i].isTarget = true;
+								targetTempMore = listTarget [i];
 
 							} else if (targetTempMore.countStep == listTarget [i].countStep) {
 								if (targetTempMore.distanceWithPreTarget < listTarget [i].distanceWithPreTarget) {
 									targetTempMore.isTarget = false;
 									target = listTarget [i].transform;
 									listTarget [i].isTarget = true;
+									targetTempMore = listTarget [i];
 								} else {
 
 								}

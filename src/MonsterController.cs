@@ -633,6 +633,8 @@ public class MonsterController : MonoBehaviour
 
     void ResetMonster()
     {
+        // A fallen enemy is nobody's target, so a reused one can be taken by extra shots again.
+        isTarget = false;
         isStun = false;
         isSlow = false;
         isIce = false;

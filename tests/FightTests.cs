@@ -116,6 +116,37 @@ public class FightTests
 	}
 
 	[Fact]
+	public void ExtraArrowsMarkOnlyTheEnemiesTheyAreAimedAt()
+	{
+		// Hero 1 at level 3 with two extra arrows, and at level 2 on map 0, where fallen enemies come
+		// back from the pool.
+		foreach ((int map, string plot, int level) in new[] { (1, "Land_8_4", 3), (0, "Land_5_4", 2) })
+		{
+			BattleTests.ToBattle(map, "LOLDefendsSelectHero_BRARETO", "1;");
+			StaticLOLDefends.money = 2000;
+			BattleTests.BuildHero(plot, 1);
+			for (int up = 1; up < level; up++)
+			{
+				Play.Do("click " + plot, "click UpgradeButton");
+			}
+			CharacterController hero = Hero(plot);
+			Assert.Equal(level, hero.levelTower);
+			StaticLOLDefends.listCharacterData[1].rateSkillArray[level - 1] = -1;
+			int fights = 0;
+			Play.Until(() =>
+			{
+				// The enemies of the main arrow and of the extra ones are the only ones marked.
+				List<MonsterController> marked = Live<MonsterController>().FindAll(enemy => enemy.isTarget);
+				Assert.All(marked, enemy => Assert.Contains(enemy.transform, new[] { hero.targetTemp.transform, hero.target2, hero.target3 }));
+				fights += marked.Count > 1 ? 1 : 0;
+				return StaticLOLDefends.statusCurent != 0;
+			}, 240, "the end of the battle");
+			Assert.True(fights > 0);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
 	public void CritsAndTheItemProfileRaiseAShotsDamage()
 	{
 		// Item 8 adds 10 and 5% to every shot; a crit adds half of that total.
