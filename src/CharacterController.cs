@@ -90,9 +90,9 @@ public class CharacterController : MonoBehaviour
 		allMoney = costArray [0];
 		circleColider = gameObject.GetComponent<CircleCollider2D> ();
 		circleColider.radius = rangeArray [0];
-		// Fire delay shrinks by the profile speed percent. Example: base 1.0 s with speed 20 gives
-		// 1.0 - 0.2 = 0.8 s between shots.
-		tempTimeDelayFire = speedFireArray [0] - StaticLOLDefends.itemInforAddProfile.speed / 100f * speedFireArray [0];
+		// Fire delay shrinks by the profile and skill speed percents. Example: base 1.0 s with speed
+		// 20 and no skill gives 1.0 - 0.2 = 0.8 s between shots.
+		tempTimeDelayFire = speedFireArray [0] - StaticLOLDefends.itemInforAddProfile.speed / 100f * speedFireArray [0] - StaticLOLDefends.speedSkill / 100f * speedFireArray [0];
 		// Starting the counter at the delay makes the first shot fire as soon as a target appears,
 		// without waiting a full cycle.
 		countTimeDelayFire = tempTimeDelayFire;
@@ -1170,11 +1170,13 @@ public class CharacterController : MonoBehaviour
 			allMoney += costArray [levelTower - 1];
 			StaticLOLDefends.UpdateMoney (-costArray [levelTower - 1]);
 			circleColider.radius = rangeArray [levelTower - 1];
-			// This recompute drops an active blue buff's bonus; the buff timer still runs and
-			// recomputes when it expires.
+			// An active blue buff keeps its 10% on the new level's delay; the buff timer still runs
+			// and recomputes when it expires.
 			tempTimeDelayFire = speedFireArray [levelTower - 1] 
 				- StaticLOLDefends.itemInforAddProfile.speed / 100f * speedFireArray [levelTower - 1] 
 				- StaticLOLDefends.speedSkill / 100f * speedFireArray [levelTower - 1];
+			if (isBlueBuff)
+				tempTimeDelayFire -= speedFireArray [levelTower - 1] * 0.1f;
 		}
 	}
 
@@ -1266,9 +1268,12 @@ public class CharacterController : MonoBehaviour
 				// Buffs last 15 seconds of game time, scaled by gameSpeed in Update.
 				timeBlueBuff = 15;
 				
-				// Blue is a 10% faster fire rate on the base delay, replacing any profile speed
-				// bonus while active. Example: base 1.0 gives 0.9.
-				tempTimeDelayFire = speedFireArray [levelTower - 1] - speedFireArray [levelTower - 1] * 0.1f;
+				// Blue is a 10% faster fire rate on the base delay, on top of the profile and skill
+				// speed bonuses. Example: base 1.0 with no other bonus gives 0.9.
+				tempTimeDelayFire = speedFireArray [levelTower - 1] 
+					- StaticLOLDefends.itemInforAddProfile.speed / 100f * speedFireArray [levelTower - 1] 
+					- StaticLOLDefends.speedSkill / 100f * speedFireArray [levelTower - 1] 
+					- speedFireArray [levelTower - 1] * 0.1f;
 
 			} else if (typeBuff == 2) {
 				redBuff = EffectPool.instance.GetObjectForType ("BuffRed", false, false);

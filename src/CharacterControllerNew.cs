@@ -92,9 +92,9 @@ public class CharacterControllerNew : MonoBehaviour
 		circleColider = this.gameObject.GetComponent<CircleCollider2D> ();
 		circleColider.radius = rangeArray [0];
 
-		// Fire delay is the base delay reduced by the profile speed percentage, e.g. base 2.0 with
-		// speed 25 gives 1.5.
-		tempTimeDelayFire = speedFireArray [0] - StaticLOLDefends.itemInforAddProfile.speed / 100f * speedFireArray [0];
+		// Fire delay is the base delay reduced by the profile and skill speed percentages, e.g.
+		// base 2.0 with speed 25 and no skill gives 1.5.
+		tempTimeDelayFire = speedFireArray [0] - StaticLOLDefends.itemInforAddProfile.speed / 100f * speedFireArray [0] - StaticLOLDefends.speedSkill / 100f * speedFireArray [0];
 
 		// Starting the counter at the delay lets the first shot go out without waiting a full
 		// cycle.
@@ -425,16 +425,16 @@ public class CharacterControllerNew : MonoBehaviour
 			// the list.
 			for (int i = 0; i < listTarget.Count; i++) {
 				if (!listTarget [i].gameObject.activeInHierarchy) {
-					if (targetSelect == listTarget [i]) {
+					if (targetSelect == listTarget [i].transform) {
 						targetSelect = null;
 					}
-					if (target == listTarget [i]) {
+					if (target == listTarget [i].transform) {
 						target = null;
 					}
-					if (target2 == listTarget [i]) {
+					if (target2 == listTarget [i].transform) {
 						target2 = null;
 					}
-					if (target3 == listTarget [i]) {
+					if (target3 == listTarget [i].transform) {
 						target3 = null;
 					}
 					// RemoveAt inside a forward loop skips the entry after the removed one; it is
@@ -1039,9 +1039,11 @@ public class CharacterControllerNew : MonoBehaviour
 			allMoney += costArray[levelTower - 1];
 			StaticLOLDefends.UpdateMoney (-costArray [levelTower - 1]);
 			// Range and fire delay follow the new level; the delay also subtracts the speedSkill
-			// percentage.
+			// percentage, and an active blue buff's 10%.
 			circleColider.radius = rangeArray [levelTower - 1];
 			tempTimeDelayFire = speedFireArray [levelTower - 1] - StaticLOLDefends.itemInforAddProfile.speed / 100f * speedFireArray [levelTower - 1] - StaticLOLDefends.speedSkill / 100f * speedFireArray [levelTower - 1];
+			if (isBlueBuff)
+				tempTimeDelayFire -= speedFireArray [levelTower - 1] * 0.1f;
 
 		}
 	}
@@ -1068,6 +1070,9 @@ public class CharacterControllerNew : MonoBehaviour
 		isSkill = false;
 
 		allMoney = costArray[0];
+
+		// A tower taken from the pool again starts without the bonuses it had.
+		percenAddDame = 0;
 
 		circleColider.radius = rangeArray [0];
 
@@ -1110,14 +1115,14 @@ public class CharacterControllerNew : MonoBehaviour
 		target2 = null;
 		target3 = null;
 
-		// Buffs this tower gave to nearby towers are taken back before the list is cleared.
+		// Buffs this tower gave to nearby towers are taken back before the list is cleared; each
+		// of them takes the bonus off on its next Update, as isSolukaBuff is still set.
 		foreach (Transform towerSuloka in listTowerSuloka) {
 			if (towerSuloka.gameObject.activeInHierarchy) {
 				CharacterController controllerTower = towerSuloka.GetComponent<CharacterController> ();
 				if (controllerTower.solukaBuff) {
 					BulletPool.instance.PoolObject (controllerTower.solukaBuff);
 					controllerTower.solukaBuff = null;
-					controllerTower.isSolukaBuff = false;
 				}
 			}
 		}
@@ -1136,9 +1141,10 @@ public class CharacterControllerNew : MonoBehaviour
 				blueBuff.GetComponent<SolukaSkillUnder> ().ChangeSortLayer (idLayer);
 				isBlueBuff = true;
 				timeBlueBuff = 15;
-				// Blue buff sets the delay to 90% of the base speed for this level and does not
-				// include the profile speed bonus; it stays in effect for 15 buff-time seconds.
-				tempTimeDelayFire = speedFireArray[levelTower - 1] - speedFireArray[levelTower - 1] * 0.1f;
+				// Blue buff takes a further 10% of the base speed for this level off the delay, on
+				// top of the profile and skill speed bonuses; it stays in effect for 15 buff-time
+				// seconds.
+				tempTimeDelayFire = speedFireArray[levelTower - 1] - StaticLOLDefends.itemInforAddProfile.speed / 100f * speedFireArray[levelTower - 1] - StaticLOLDefends.speedSkill / 100f * speedFireArray[levelTower - 1] - speedFireArray[levelTower - 1] * 0.1f;
 			} else if (typeBuff == 2) {	// Red buff
 				redBuff = EffectPool.instance.GetObjectForType ("BuffRed", false, false);
 				redBuff.transform.localScale = new Vector3 (1.2f, 1.2f, 1.2f);

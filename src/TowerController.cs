@@ -89,6 +89,7 @@ public class TowerController : MonoBehaviour {
 						target = null;
 					}
 					listTree.Remove (p);
+					i--;
 				}
 			}
 		} else {
@@ -116,6 +117,7 @@ public class TowerController : MonoBehaviour {
 							}
 						} else {
 							listTarget.Remove (listTarget [i]);
+							i--;
 						}
 					}
 				} else {
@@ -140,6 +142,7 @@ public class TowerController : MonoBehaviour {
 						target = null;
 					}
 					listTarget.RemoveAt (i);
+					i--;
 				}
 			}
 		}
