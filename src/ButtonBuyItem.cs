@@ -21,9 +21,7 @@ public class ButtonBuyItem : MonoBehaviour {
 			// Items stop at max. Buying at max does nothing, with no dialog.
 			if ((StaticLOLDefends.listItemCount [id] < StaticLOLDefends.listItemInfor [id].max)) {
 				if (StaticLOLDefends.listItemInfor [id].cost <= StaticLOLDefends.diamon) {
-					int a = StaticLOLDefends.listItemCount [id];
-					a++;
-					StaticLOLDefends.listItemCount [id] = a;
+					StaticLOLDefends.listItemCount [id]++;
 					
 					MenuController.intance.updateViewItemShop(id);
 					SaveBuyItem ();
@@ -38,9 +36,7 @@ public class ButtonBuyItem : MonoBehaviour {
 			if (StaticLOLDefends.countIdHelp == 3 && (id == 0)) {
 				if ((StaticLOLDefends.listItemCount [id] < StaticLOLDefends.listItemInfor [id].max)) {
 					if (StaticLOLDefends.listItemInfor [id].cost <= StaticLOLDefends.diamon) {
-						int a = StaticLOLDefends.listItemCount [id];
-						a++;
-						StaticLOLDefends.listItemCount [id] = a;
+						StaticLOLDefends.listItemCount [id]++;
 						
 						MenuController.intance.updateViewItemShop(id);
 						SaveBuyItem ();

@@ -328,7 +328,7 @@ public class CharacterController : MonoBehaviour
             {
                 if (timeAnimationDelayCount < timeAnimationDelay)
                 {
-                    timeAnimationDelayCount += Time.deltaTime * StaticLOLDefends.gameSpeed; ;
+                    timeAnimationDelayCount += Time.deltaTime * StaticLOLDefends.gameSpeed;
                 }
                 else
                 {
@@ -1304,8 +1304,7 @@ public class CharacterController : MonoBehaviour
 				if (!iconUpgrade) {
 					iconUpgrade = TowerPool.instance.GetObjectForType ("Up", false, false);
 					iconUpgrade.transform.parent = transform;
-					Vector3 newV;
-					newV = new Vector3 ();
+					Vector3 newV = new Vector3 ();
 					switch (iDTower) {
 					case 0:
 					case 5:

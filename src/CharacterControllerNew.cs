@@ -791,7 +791,7 @@ public class CharacterControllerNew : MonoBehaviour
 	void CreateMissBulletSkill()
 	{
 		if (targetSelect) {
-			float distance = Vector2.Distance ((Vector2)this.transform.position, (Vector2)targetSelect.position);
+			float distance = Vector2.Distance (this.transform.position, targetSelect.position);
 			float angle;
 			// Equal x would divide by zero, so the straight up or down angle is set directly.
 			if (targetSelect.position.x != this.transform.position.x) {
@@ -835,7 +835,7 @@ public class CharacterControllerNew : MonoBehaviour
 		misSkill.isContrary = isContrary;
 		misSkill.maxDistance = this.gameObject.GetComponent<CircleCollider2D> ().radius;
 
-		float distance = Vector2.Distance ((Vector2)touchInput, (Vector2)this.transform.position);
+		float distance = Vector2.Distance (touchInput, this.transform.position);
 
 		float speedBullet = 7;
 

@@ -28,7 +28,6 @@ public class CreatTurnMonster : MonoBehaviour
 		timeNextWave = 0;
 		this.turn = turn;
 		path = turn.patch;
-		listWave = new List<Wave> ();
 		listWave = turn.listWave;
 		countWaveInTurn = 0;
 		timeDelayTurn = 3f;

@@ -30,9 +30,7 @@ public class CreateBlocked : MonoBehaviour {
 	}
 
 	void CreateObject(GameObject prefabs, Vector2 pos){
-		GameObject gameObject;
-
-		gameObject = Instantiate(prefabs) as GameObject;
+		GameObject gameObject = Instantiate(prefabs) as GameObject;
 		gameObject.transform.parent = objectCreated;
 		gameObject.transform.localPosition = pos;
 		// This drops Unity's "(Clone)" suffix so name checks elsewhere match the prefab name.

@@ -9,8 +9,7 @@ public class CreateRandomController : MonoBehaviour {
 		// per point.
 		string name = arrayName[Random.Range(0,200)%3];
 		foreach(Transform children in this.transform) {
-			Vector2 tempPost = new Vector2();
-			tempPost = new Vector2(children.localPosition.x + 0.64f, children.localPosition.y - 0.64f);
+			Vector2 tempPost = new Vector2(children.localPosition.x + 0.64f, children.localPosition.y - 0.64f);
 
 			GameObject gameObject = RandomPool.instance.GetObjectForType(name, false, false);
 			gameObject.transform.parent = objectCreated;

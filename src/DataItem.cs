@@ -7,9 +7,9 @@ public class DataItem : MonoBehaviour {
 	public GameObject buttonBuyItem;
 	public void setData (int id)
 	{
-		member[0].text = StaticLOLDefends.listItemInfor[id].name.ToString();
+		member[0].text = StaticLOLDefends.listItemInfor[id].name;
 		member[1].text = StaticLOLDefends.listItemCount[id]+"/"+StaticLOLDefends.listItemInfor[id].max.ToString();
-		member[2].text = StaticLOLDefends.listItemInfor[id].describe.ToString();
+		member[2].text = StaticLOLDefends.listItemInfor[id].describe;
 		// The buy button is hidden only when the count equals max exactly.
 		if(StaticLOLDefends.listItemCount[id]==StaticLOLDefends.listItemInfor[id].max) {
 			buttonBuyItem.SetActive(false);

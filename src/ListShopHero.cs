@@ -28,13 +28,13 @@ public class ListShopHero : MonoBehaviour
 		// locked; hero 3 uses 6 or 7.
 		for (int i = 0; i < listSpriteRenderer.Length; i++) {
 			if (StaticLOLDefends.listHeroUnlock.Contains (i)) {
-				listSpriteRenderer [i].sprite = Resources.Load<Sprite> ("Images/Menu/Shop/Hero/" + i * 2);;
+				listSpriteRenderer [i].sprite = Resources.Load<Sprite> ("Images/Menu/Shop/Hero/" + i * 2);
 				listButtonBuyHerro[i].SetActive(false);
 				// Unlocked heroes hide the buy button and cost label; only locked ones show a
 				// price.
 				listCostLabel[i].gameObject.SetActive(false);
 			} else {
-				listSpriteRenderer [i].sprite = Resources.Load<Sprite> ("Images/Menu/Shop/Hero/" + (i * 2 + 1));;
+				listSpriteRenderer [i].sprite = Resources.Load<Sprite> ("Images/Menu/Shop/Hero/" + (i * 2 + 1));
 				listButtonBuyHerro[i].SetActive(true);
 				listCost[i].setText(StaticLOLDefends.listHeroInfor[i].cost.ToString());
 				listCost[i].Build();

@@ -19,7 +19,7 @@ public class ListShopItem : MonoBehaviour
 			if (StaticLOLDefends.listItemCount[i] > 0) {
 				listSpriteRenderer [i].sprite = Resources.Load<Sprite> ("Images/Menu/SelectMap/Icon/Item/List/" + i);
 			} else {
-				listSpriteRenderer [i].sprite = Resources.Load<Sprite> ("Images/Menu/Shop/Item/" + i);;
+				listSpriteRenderer [i].sprite = Resources.Load<Sprite> ("Images/Menu/Shop/Item/" + i);
 			}
 			listCostLabel[i].setText(StaticLOLDefends.listItemInfor[i].cost.ToString());
 			listCostLabel[i].Build();

@@ -72,7 +72,7 @@ public class MapController : MonoBehaviour {
 			}
 			else if(this.transform.GetChild(i).name.ToLower().Contains("path")){
 				this.transform.GetChild(i).position = new Vector3(this.transform.GetChild(i).position.x, this.transform.GetChild(i).position.y, 3);
-				WayPointsController way = this.transform.GetChild(i).gameObject.AddComponent<WayPointsController>();
+				this.transform.GetChild(i).gameObject.AddComponent<WayPointsController>();
 			}
 			else if(this.transform.GetChild(i).name.Contains("blocked")){
 				// Blocked markers go to z -0.5, unlike the others. CreateBlocked spawns its

@@ -953,8 +953,7 @@ public class MonsterController : MonoBehaviour
                 timeSlowReal = timeSlow;
                 // The slow cuts the current speed, not the base speed. For example, 2.0 at 30%
                 // gives 1.4, and when stopped it gives 0.
-                float speedTemp = speedCurent - (speedCurent * (percenSlow / 100f));
-                speedCurent = speedTemp;
+                speedCurent -= speedCurent * (percenSlow / 100f);
 
                 CreateEffec(ref slowClone, "Slow", transform.position - posEffect);
                 isSlow = true;

@@ -31,7 +31,7 @@ public class ProfileBullet : MonoBehaviour {
         int tempdameTower = StaticLOLDefends.listBulletData[idBullet].dameArray[levelOfTower - 1];
         // Base plus percenDame share, flat item damage, item percent and skill percent, each
         // truncated: base 100, 0.2, item 5 and 10%, skill 0 gives 100+20+5+10 = 135.
-        dame = tempdameTower + (int)(tempdameTower * percenDame) + (StaticLOLDefends.itemInforAddProfile.dame) + (int)((float)tempdameTower * (float)StaticLOLDefends.itemInforAddProfile.percentDame / 100) + (int)((float)tempdameTower * (float)StaticLOLDefends.dameSkill / 100);
+        dame = tempdameTower + (int)(tempdameTower * percenDame) + (StaticLOLDefends.itemInforAddProfile.dame) + (int)((float)tempdameTower * StaticLOLDefends.itemInforAddProfile.percentDame / 100) + (int)((float)tempdameTower * StaticLOLDefends.dameSkill / 100);
         if (isCrit)
         {
             // Crit adds half of the damage total: 135 becomes 202.

@@ -52,7 +52,7 @@ public class SellButton : MonoBehaviour {
         }
         else if (towerSelected.tag.Equals("Character"))
         {
-            moneySell = (int)(towerSelected.GetComponent<CharacterController>().allMoney/2);
+            moneySell = towerSelected.GetComponent<CharacterController>().allMoney / 2;
         }
 
         labelSell.setText(moneySell.ToString());

@@ -13,8 +13,7 @@ public class Test : MonoBehaviour {
 	{
 		if (Input.GetMouseButtonDown (0))
 		{
-			Vector3 destVect;
-			destVect = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Vector3 destVect = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			
 			// One bullet flies straight at the click. Four more fan out at plus and minus 5 and 12
 			// degrees.

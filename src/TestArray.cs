@@ -7,9 +7,8 @@ public class TestArray : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		int[] mang = { 1, 2, 3 };
 		// The Inspector value of array is replaced with this three-element literal.
-		array = mang;
+		array = new int[] { 1, 2, 3 };
 		foreach (int i in array) {
 			print (i.ToString ());
 		}

@@ -38,7 +38,6 @@ public class WinLoseController : MonoBehaviour {
 		} else {
 			secS = second.ToString ();
 		}
-		string s = minusS + ":" + secS;
-		return s;
+		return minusS + ":" + secS;
 	}
 }
