@@ -256,10 +256,10 @@ public class CharacterController : MonoBehaviour
 					targetSelect = target;
 				}
 				if (iDTower != 7) {
-					int num = Random.Range (0, 100);
+					int numSkill = Random.Range (0, 100);
 					// Random.Range(0, 100) returns 0..99 and uses <=, so a rate of r gives (r+1)%
 					// chance. Example: a rate of 20 triggers 21 times in 100.
-					if (num <= rateSkillArray [levelTower - 1]) {
+					if (numSkill <= rateSkillArray [levelTower - 1]) {
 						isSkill = true;
 					} else {
 						isSkill = false;
@@ -1008,8 +1008,8 @@ public class CharacterController : MonoBehaviour
 		GameObject cloneBullet = BulletPool.instance.GetObjectForType ("Lux_Skill", false, true);
 		cloneBullet.transform.localPosition = transform.localPosition;
 		cloneBullet.GetComponent<ProfileBullet> ().setData (levelTower, percenAddDame, isCrit);
-		LuxSkill luxTwo = cloneBullet.GetComponent <LuxSkill> ();
-		luxTwo.target = targetSelect;
+		LuxSkill luxSkill = cloneBullet.GetComponent <LuxSkill> ();
+		luxSkill.target = targetSelect;
 		targetSelect = null;
 	}
 
@@ -1097,8 +1097,8 @@ public class CharacterController : MonoBehaviour
             GameObject cloneBullet = BulletPool.instance.GetObjectForType("Suolaka_Nomal", false, true);
             cloneBullet.transform.localPosition = tf.localPosition;
             cloneBullet.GetComponent<ProfileBullet>().setData(levelTower, percenAddDame, isCrit);
-            TypeTwoLand skillOne = cloneBullet.GetComponent<TypeTwoLand>();
-            skillOne.target = target;
+            TypeTwoLand typeTwoLand = cloneBullet.GetComponent<TypeTwoLand>();
+            typeTwoLand.target = target;
             AddBullet(cloneBullet, ref target);
         }
 
@@ -1125,13 +1125,13 @@ public class CharacterController : MonoBehaviour
 	{
         if (listTowerSuloka.Count > 0)
         {
-            foreach (Transform tf in listTowerSuloka)
+            foreach (Transform contTf in listTowerSuloka)
             {
-                if (tf.gameObject.activeInHierarchy)
+                if (contTf.gameObject.activeInHierarchy)
                 {
-                    CharacterController cont = tf.GetComponent<CharacterController>();
+                    CharacterController cont = contTf.GetComponent<CharacterController>();
                     GameObject cloneBullet = BulletPool.instance.GetObjectForType("Suolaka_Skill", false, true);
-                    cloneBullet.transform.localPosition = tf.localPosition;
+                    cloneBullet.transform.localPosition = contTf.localPosition;
                     cloneBullet.GetComponent<TypeOneLand>().ChangeSortLayer(cont.idLayer);
                 }
             }
@@ -1304,29 +1304,29 @@ public class CharacterController : MonoBehaviour
 				if (!iconUpgrade) {
 					iconUpgrade = TowerPool.instance.GetObjectForType ("Up", false, false);
 					iconUpgrade.transform.parent = transform;
-					Vector3 newV = new Vector3 ();
+					Vector3 localPosIcon = new Vector3 ();
 					switch (iDTower) {
 					case 0:
 					case 5:
-						newV = new Vector3 (0, 0.6f, 0);
+						localPosIcon = new Vector3 (0, 0.6f, 0);
 						break;
 					case 1:
-						newV = new Vector3 (0, 0.9f, 0);
+						localPosIcon = new Vector3 (0, 0.9f, 0);
 						break;
 					case 2:
 					case 4:
 					case 6:
-						newV = new Vector3 (0, 0.7f, 0);
+						localPosIcon = new Vector3 (0, 0.7f, 0);
 						break;
 					case 3:
-						newV = new Vector3 (0, 0.8f, 0);
+						localPosIcon = new Vector3 (0, 0.8f, 0);
 						break;
 					case 7:
-						newV = new Vector3 (0, 0.4f, 0);
+						localPosIcon = new Vector3 (0, 0.4f, 0);
 						break;
 					}
 
-					iconUpgrade.transform.localPosition = newV;
+					iconUpgrade.transform.localPosition = localPosIcon;
 				}
 			} else {
 				if (iconUpgrade) {

@@ -30,10 +30,10 @@ public class CreateBlocked : MonoBehaviour {
 	}
 
 	void CreateObject(GameObject prefabs, Vector2 pos){
-		GameObject gameObject = Instantiate(prefabs) as GameObject;
-		gameObject.transform.parent = objectCreated;
-		gameObject.transform.localPosition = pos;
+		GameObject clone = Instantiate(prefabs) as GameObject;
+		clone.transform.parent = objectCreated;
+		clone.transform.localPosition = pos;
 		// This drops Unity's "(Clone)" suffix so name checks elsewhere match the prefab name.
-		gameObject.name = prefabs.name;
+		clone.name = prefabs.name;
 	}
 }

@@ -13,14 +13,14 @@ public class CreateOneType : MonoBehaviour {
 			if(type == 1) tempPost = new Vector2(children.localPosition.x + 0.32f, children.localPosition.y - 0.32f);
 			else if(type == 2) tempPost = new Vector2(children.localPosition.x + 0.64f, children.localPosition.y - 0.64f);
 
-			GameObject gameObject = Instantiate(gameObjectPrefabs) as GameObject;
-			gameObject.transform.parent = objectCreated;
+			GameObject clone = Instantiate(gameObjectPrefabs) as GameObject;
+			clone.transform.parent = objectCreated;
 			// Only towers get local z 2. Every other object gets z 0 from the Vector2 assignment.
 			if(namePrefabs.Equals("Tower")){
-				gameObject.transform.localPosition = new Vector3(tempPost.x, tempPost.y, 2);
+				clone.transform.localPosition = new Vector3(tempPost.x, tempPost.y, 2);
 			}
-			else gameObject.transform.localPosition = tempPost;
-			gameObject.name = gameObjectPrefabs.name;
+			else clone.transform.localPosition = tempPost;
+			clone.name = gameObjectPrefabs.name;
 		}
 	}
 }

@@ -11,9 +11,9 @@ public class CreateRandomController : MonoBehaviour {
 		foreach(Transform children in this.transform) {
 			Vector2 tempPost = new Vector2(children.localPosition.x + 0.64f, children.localPosition.y - 0.64f);
 
-			GameObject gameObject = RandomPool.instance.GetObjectForType(name, false, false);
-			gameObject.transform.parent = objectCreated;
-			gameObject.transform.localPosition = tempPost;
+			GameObject mob = RandomPool.instance.GetObjectForType(name, false, false);
+			mob.transform.parent = objectCreated;
+			mob.transform.localPosition = tempPost;
 		}
 	}
 }

@@ -11,11 +11,11 @@ public class CreateTreeController : MonoBehaviour {
 		// The name must be "Tree" followed by a number, e.g. "Tree3" gives 3. Anything else makes
 		// Convert throw.
 		int index = System.Convert.ToInt32(transform.name.Substring(4));
-		GameObject gameObject = Resources.Load("Prefabs/Trees/Tree_" + index, typeof(GameObject)) as GameObject;
+		GameObject treePrefab = Resources.Load("Prefabs/Trees/Tree_" + index, typeof(GameObject)) as GameObject;
 
 		foreach(Transform children in this.transform) {
-			GameObject gameObject2 = Instantiate(gameObject) as GameObject;
-			gameObject2.transform.parent = objectCreated;
+			GameObject tree = Instantiate(treePrefab) as GameObject;
+			tree.transform.parent = objectCreated;
 
 			Vector2 tempPost = new Vector2();
 			
@@ -39,9 +39,9 @@ public class CreateTreeController : MonoBehaviour {
 					tempPost = new Vector2(children.localPosition.x + 0.64f, children.localPosition.y - 0.64f);
 					break;
 			}
-			gameObject2.transform.localPosition = tempPost;
+			tree.transform.localPosition = tempPost;
 			// The clone is renamed to "Tree_N" so TargetController can pick its marker height.
-			gameObject2.name = gameObject.name;
+			tree.name = treePrefab.name;
 		}
 	}
 }

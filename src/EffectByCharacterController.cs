@@ -10,11 +10,11 @@ public class EffectByCharacterController : MonoBehaviour {
     Transform parent;
     MonsterController monsterController;
     TreeController treeController;
-    bool isBool;
+    bool isOne;
     Vector3 changeScale;
     void OnEnable()
     {
-        isBool = false;
+        isOne = false;
     }
 	// Use this for initialization
 	void Start () {
@@ -25,7 +25,7 @@ public class EffectByCharacterController : MonoBehaviour {
 	void Update () {
         // The parent is read on the first Update after each enable, because a pooled effect is
         // parented only after it is taken from the pool.
-        if (!isBool)
+        if (!isOne)
         {
             parent = this.transform.parent;
             if (parent.tag.Equals("Enemy"))
@@ -36,7 +36,7 @@ public class EffectByCharacterController : MonoBehaviour {
             {
                 treeController = parent.GetComponent<TreeController>();
             }
-            isBool = true;
+            isOne = true;
         }
         ChangeSortLayer();
 	}

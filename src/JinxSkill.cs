@@ -62,9 +62,9 @@ public class JinxSkill : MonoBehaviour
                 GameObject jinxEnd = BulletPool.instance.GetObjectForType("JinxEndEffect", false, true);
                 // Damage and crit come from this shot's ProfileBullet, so setData must run before
                 // arrival.
-                JinxEndSkillBullet temp = jinxEnd.GetComponent<JinxEndSkillBullet>();
-                temp.dame = profileBullet.dame;
-                temp.isCrit = profileBullet.isCrit;
+                JinxEndSkillBullet endBullet = jinxEnd.GetComponent<JinxEndSkillBullet>();
+                endBullet.dame = profileBullet.dame;
+                endBullet.isCrit = profileBullet.isCrit;
                 // The end effect is placed at finishPosition, not at the shot's current position.
                 jinxEnd.transform.position = finishPosition;
                 BulletPool.instance.PoolObject(this.gameObject);

@@ -66,9 +66,9 @@ public class MapController : MonoBehaviour {
 			}
 			else if(this.transform.GetChild(i).name.Contains("random")){
 				this.transform.GetChild(i).position = new Vector3(this.transform.GetChild(i).position.x, this.transform.GetChild(i).position.y, 3);
-				CreateRandomController createOneType = this.transform.GetChild(i).gameObject.AddComponent<CreateRandomController>();
-				createOneType.objectCreated = objectCreated.transform;
-				createOneType.CreateChild();
+				CreateRandomController createRandomController = this.transform.GetChild(i).gameObject.AddComponent<CreateRandomController>();
+				createRandomController.objectCreated = objectCreated.transform;
+				createRandomController.CreateChild();
 			}
 			else if(this.transform.GetChild(i).name.ToLower().Contains("path")){
 				this.transform.GetChild(i).position = new Vector3(this.transform.GetChild(i).position.x, this.transform.GetChild(i).position.y, 3);

@@ -1027,9 +1027,9 @@ public class MonsterController : MonoBehaviour
     /// Counts an effect's icon lifetime in game time. When the time runs out it pools the icon and
     /// clears both the flag and the reference.
     /// </summary>
-    void ResetEffect(ref bool isbool, float timeEffect, ref float countTimeEffect, ref GameObject effect)
+    void ResetEffect(ref bool isEffect, float timeEffect, ref float countTimeEffect, ref GameObject effect)
     {
-        if (isbool)
+        if (isEffect)
         {
             if (countTimeEffect < timeEffect)
                 countTimeEffect += Time.deltaTime * StaticLOLDefends.gameSpeed;
@@ -1038,7 +1038,7 @@ public class MonsterController : MonoBehaviour
                 countTimeEffect = 0;
                 EffectPool.instance.PoolObject(effect);
                 effect = null;
-                isbool = false;
+                isEffect = false;
             }
         }
     }

@@ -28,8 +28,8 @@ public class RandomCountController : MonoBehaviour {
 		string[] arrayName = {"Purple_Animal", "Nature_Mob", "Stone_Mob"};
 		int index = Random.Range(0,1000)%3;
 		string name = arrayName[index];
-		GameObject gameObject = RandomPool.instance.GetObjectForType(name, false, false);
-		gameObject.transform.parent = this.transform.parent;
-		gameObject.transform.localPosition = this.transform.localPosition;
+		GameObject mob = RandomPool.instance.GetObjectForType(name, false, false);
+		mob.transform.parent = this.transform.parent;
+		mob.transform.localPosition = this.transform.localPosition;
 	}
 }

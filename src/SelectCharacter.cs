@@ -17,11 +17,11 @@ public class SelectCharacter : MonoBehaviour
         // collect them.
         if (other.name.Equals("Suolaka") && !other.transform.Equals(transform.parent) && !transform.parent.tag.Equals("Tower"))
         {
-            CharacterController suoloku = other.GetComponent<CharacterController>();
+            CharacterController soluka = other.GetComponent<CharacterController>();
             // Keeps each unit listed once when the trigger fires again.
-            if (!characterController.listSolukaOfMe.Contains(suoloku))
+            if (!characterController.listSolukaOfMe.Contains(soluka))
             {
-                characterController.listSolukaOfMe.Add(suoloku);
+                characterController.listSolukaOfMe.Add(soluka);
             }            
         }
     }

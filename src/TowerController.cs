@@ -72,23 +72,23 @@ public class TowerController : MonoBehaviour {
 	{
 		if (listTree.Count != 0) {
 			for (int i = 0; i < listTree.Count; i++) {
-				TreeController p = listTree [i];
-				if (p.gameObject.activeInHierarchy) {
-					if (p.isSelect) {
-						target = p.transform;
+				TreeController tree = listTree [i];
+				if (tree.gameObject.activeInHierarchy) {
+					if (tree.isSelect) {
+						target = tree.transform;
 						isTreeSelect = true;
 						break;
 					} else {
 						isTreeSelect = false;
-						if (target == p.transform) {
+						if (target == tree.transform) {
 							target = null;
 						}
 					}
 				} else {
-					if (target == p.transform) {
+					if (target == tree.transform) {
 						target = null;
 					}
-					listTree.Remove (p);
+					listTree.Remove (tree);
 					i--;
 				}
 			}
@@ -156,9 +156,9 @@ public class TowerController : MonoBehaviour {
 			}
 		}
 		if (other.tag.Equals ("Tree")) {
-			TreeController mc = other.GetComponent<TreeController> ();
-			if (!listTree.Contains (mc)) {
-				listTree.Add (mc);
+			TreeController tree = other.GetComponent<TreeController> ();
+			if (!listTree.Contains (tree)) {
+				listTree.Add (tree);
 			}
 		}
 	}
@@ -202,12 +202,12 @@ public class TowerController : MonoBehaviour {
 			if (StaticLOLDefends.isSound)
 				SoundPool.instance.GetObjectForType ("TowerBullet", false, true);
 			countTimeDelayFire = 0;
-			GameObject gameObject = BulletPool.instance.GetObjectForType("TowerBullet", false, true);
-			gameObject.GetComponent<ProfileBullet>().setData(1, 0, false);
-			gameObject.transform.localPosition = new Vector2(tf.localPosition.x, tf.localPosition.y+0.7f);
-			TypeOneFly fly = gameObject.GetComponent<TypeOneFly>();
+			GameObject cloneBullet = BulletPool.instance.GetObjectForType("TowerBullet", false, true);
+			cloneBullet.GetComponent<ProfileBullet>().setData(1, 0, false);
+			cloneBullet.transform.localPosition = new Vector2(tf.localPosition.x, tf.localPosition.y+0.7f);
+			TypeOneFly fly = cloneBullet.GetComponent<TypeOneFly>();
 			fly.target = targetSelect;
-			AddBullet(gameObject);
+			AddBullet(cloneBullet);
 			targetSelect = null;
 		}
 	}

@@ -39,22 +39,22 @@ public class TypeTwoLand : MonoBehaviour {
 
 	void removeBulet(GameObject bullet){
 		if(target.tag.Equals("Enemy")){
-			MonsterController move = target.GetComponent<MonsterController>();
-			if(move.listBullet.Contains(bullet)){
-				move.listBullet.Remove(bullet);
+			MonsterController monster = target.GetComponent<MonsterController>();
+			if(monster.listBullet.Contains(bullet)){
+				monster.listBullet.Remove(bullet);
 			}
 		}
 		else if(target.tag.Equals("Tree")){
-			TreeController move = target.GetComponent<TreeController>();
-			if(move.listBullet.Contains(bullet)){
-				move.listBullet.Remove(bullet);
+			TreeController tree = target.GetComponent<TreeController>();
+			if(tree.listBullet.Contains(bullet)){
+				tree.listBullet.Remove(bullet);
 			}
 		}
 	}
 
 	void CreatEffectHurt(string nameEffect, Vector2 pos){
-		GameObject gameObjectTemp = EffectPool.instance.GetObjectForType(nameEffect, false, false);
-		gameObjectTemp.transform.parent = target;
-		gameObjectTemp.transform.position = pos;
+		GameObject bulletHit = EffectPool.instance.GetObjectForType(nameEffect, false, false);
+		bulletHit.transform.parent = target;
+		bulletHit.transform.position = pos;
 	}
 }
