@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class AddCoinButon : MonoBehaviour {
 	void OnMouseDown(){
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		// Does nothing until the help is finished.
 		if(StaticLOLDefends.isHelped){
 			this.transform.localScale = new Vector3 (1.1f, 1.1f, 1.1f);

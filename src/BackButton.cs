@@ -8,7 +8,7 @@ public class BackButton : MonoBehaviour {
     /// </summary>
     void OnMouseDown()
     {
-        EffectSoundMenu.instance.PlayMusic(0);
+        EffectSoundMenu.instance.PlayMusic((int)SoundMenu.BUTTON_CLICK);
         if (StaticLOLDefends.isHelped)
         {
             transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);

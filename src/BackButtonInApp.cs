@@ -6,7 +6,7 @@ public class BackButtonInApp : MonoBehaviour {
 		transform.localScale += new Vector3 (0.1f, 0.1f, 0.1f);
 	}
 	void OnMouseUp(){
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		transform.localScale -= new Vector3 (0.1f, 0.1f, 0.1f);
 		MenuController.intance.HideInApp ();
 	}

@@ -7,7 +7,7 @@ public class Button : MonoBehaviour {
 		
 	}
 	void OnMouseUp(){
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		transform.localScale = new Vector3 (1, 1, 1);
 		MenuController.intance.SetInvisibleMember (id);
 	}

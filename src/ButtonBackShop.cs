@@ -4,7 +4,7 @@ public class ButtonBackShop : MonoBehaviour
 {
 	void OnMouseDown ()
 	{
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		if (StaticLOLDefends.isHelped) {
 			this.transform.localScale += new Vector3 (0.1f, 0.1f, 0.1f);
 		} else {

@@ -12,7 +12,7 @@ public class ButtonBuyHerro : MonoBehaviour
 
 	void OnMouseDown ()
 	{
-		EffectSoundMenu.instance.PlayMusic(1);
+		EffectSoundMenu.instance.PlayMusic((int)SoundMenu.BUTTON_BUY);
 		if (StaticLOLDefends.isHelped) {
 			this.transform.localScale = new Vector3 (0.1f, 0.1f, 0.1f) + this.transform.localScale; 
 		} else {
@@ -39,7 +39,7 @@ public class ButtonBuyHerro : MonoBehaviour
 				MenuController.intance.SaveDiamon ();
 				MenuController.intance.updateCoin ();
 			} else {
-				MenuController.intance.ViewDialog (0);
+				MenuController.intance.ViewDialog ((int)StaticLOLDefends.IdDialog.NOTENOUGHDIAMON);
 			}
 		} else {
 			if (StaticLOLDefends.countIdHelp == 1 && (id == 0)) {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ButtonBuyItem : MonoBehaviour {
 	void OnMouseDown(){
-		EffectSoundMenu.instance.PlayMusic(1);
+		EffectSoundMenu.instance.PlayMusic((int)SoundMenu.BUTTON_BUY);
 		if (StaticLOLDefends.isHelped) {
 			// Grows by 10 per axis, which assumes a large base scale. OnMouseUp takes the same 10
 			// off after a press that grew it.
@@ -29,7 +29,7 @@ public class ButtonBuyItem : MonoBehaviour {
 					MenuController.intance.SaveDiamon ();
 					MenuController.intance.updateCoin ();
 				}else{
-					MenuController.intance.ViewDialog(0);
+					MenuController.intance.ViewDialog((int)StaticLOLDefends.IdDialog.NOTENOUGHDIAMON);
 				}
 			}
 		}else{

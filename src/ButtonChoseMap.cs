@@ -80,7 +80,7 @@ public class ButtonChoseMap : MonoBehaviour
 
 	void OnMouseDown ()
 	{
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		if (StaticLOLDefends.isHelped) {
 			if (isUnLock) {
 				// Maps 0 to 9 always open. From 10 on, maps open only while isFirstTime is set;
@@ -137,7 +137,7 @@ public class ButtonChoseMap : MonoBehaviour
 		if(label){
 			label.SetActive(false);
 		}
-		EffectSoundMenu.instance.PlayMusic(0);
+		EffectSoundMenu.instance.PlayMusic((int)SoundMenu.BUTTON_CLICK);
 		isUnLock = true;
 	}
 

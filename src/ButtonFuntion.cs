@@ -5,7 +5,7 @@ public class ButtonFuntion : MonoBehaviour {
 
 	void OnMouseDown ()
 	{
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		if(StaticLOLDefends.isHelped){
 			this.transform.localScale += new Vector3(0.1f,0.1f,0.1f);
 		}else{

@@ -19,7 +19,7 @@ public class ButtonItemListBoard : MonoBehaviour {
 	}
     void OnMouseDown()
     {
-        EffectSoundMenu.instance.PlayMusic(0);
+        EffectSoundMenu.instance.PlayMusic((int)SoundMenu.BUTTON_CLICK);
         if (StaticLOLDefends.isHelped)
         {
             if (isClick == true)

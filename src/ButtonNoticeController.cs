@@ -14,7 +14,7 @@ public class ButtonNoticeController : MonoBehaviour
     }
     void OnMouseUp()
     {
-        EffectSoundMenu.instance.PlayMusic(0);
+        EffectSoundMenu.instance.PlayMusic((int)SoundMenu.BUTTON_CLICK);
         transform.localScale = transform.localScale - new Vector3(0.2f, 0.2f, 0);
 
         if (id == 1)

@@ -19,7 +19,7 @@ public class ButtonSelectHerro : MonoBehaviour {
 	
     void OnMouseDown()
     {
-        EffectSoundMenu.instance.PlayMusic(0);
+        EffectSoundMenu.instance.PlayMusic((int)SoundMenu.BUTTON_CLICK);
         if (StaticLOLDefends.isHelped)
         {
             transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);

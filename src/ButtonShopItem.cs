@@ -10,7 +10,7 @@ public class ButtonShopItem : MonoBehaviour {
 	}
 	
 	void OnMouseDown(){
-		EffectSoundMenu.instance.PlayMusic(1);
+		EffectSoundMenu.instance.PlayMusic((int)SoundMenu.BUTTON_BUY);
 		// The click sound plays even before the help is seen; only the view update waits.
 		if(StaticLOLDefends.isHelped)
 		{

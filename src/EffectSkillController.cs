@@ -28,7 +28,7 @@ public class EffectSkillController : MonoBehaviour {
 		else if(id == 3){
 			animator.Play("Yellow");
 		}
-		else if(id == 4){
+		else if(id == SOUND_EFFECT.warning){
 			animator.Play("Bosss");
 		}
 	}

@@ -218,15 +218,15 @@ public class MenuController : MonoBehaviour, IBridgePaymentUnityListener
         #endregion
 
 
-        // idDialog still holds the dialog that opened the shop. 1 and 2 refresh the hero or item
-        // board so purchases made in the shop show up.
-        if (idDialog == 1)     
+        // idDialog still holds the dialog that opened the shop. LOCKHERO and LOCKITEM refresh the
+        // hero or item board so purchases made in the shop show up.
+        if (idDialog == (int)StaticLOLDefends.IdDialog.LOCKHERO)     
         {
             listBoardHero.intance.setIcon();
             ItemListBoard.intance.resetView();
             ItemListBoard.intance.setIcon(0, StaticLOLDefends.characterSelected);
         }
-        else if (idDialog == 2)
+        else if (idDialog == (int)StaticLOLDefends.IdDialog.LOCKITEM)
         {
             ListBoardItem.intance.setIcon();
             ItemListBoard.intance.resetView();
@@ -788,7 +788,7 @@ public class MenuController : MonoBehaviour, IBridgePaymentUnityListener
                                 //sure quit app
                                 if (curentIdView == 0)
                                 {
-                                    ViewDialog(6);
+                                    ViewDialog((int)StaticLOLDefends.IdDialog.QUITAPP);
                                 }
                                 else if (curentIdView == 1)
                                 {

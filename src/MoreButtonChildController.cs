@@ -4,7 +4,7 @@ public class MoreButtonChildController : MonoBehaviour {
 	public int idButton;
 	float timeCount;
 	void OnMouseDown(){
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		// isClick is false while the open or close animation runs, so taps during an animation are
 		// ignored.
 		if (StaticLOLDefends.isHelped) {

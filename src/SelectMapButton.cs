@@ -38,7 +38,7 @@ public class SelectMapButton : MonoBehaviour
 
 	void OnMouseDown ()
 	{
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		if (StaticLOLDefends.isHelped) {
 			if (isClick) {
 				// Only regions 0 and 1 have map screens. Higher unlocked regions show dialog 10.

@@ -24,7 +24,7 @@ public class StartGame : MonoBehaviour
 	/// </summary>
 	void OnMouseDown ()
 	{
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		if (StaticLOLDefends.isHelped) {
 			this.transform.localScale += new Vector3 (0.1f, 0.1f, 0.1f);
 		} else {

@@ -13,7 +13,7 @@ public class TabButton : MonoBehaviour {
 	/// </summary>
 	void OnMouseDown ()
 	{
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		if(StaticLOLDefends.isHelped){
 			MenuController.intance.SetMemberBoardPick (id);
 			if(id == 0){

@@ -6,7 +6,7 @@ public class TabButtonShop : MonoBehaviour {
 	}
 	void OnMouseDown ()
 	{	
-		EffectSoundMenu.instance.PlayMusic (0);
+		EffectSoundMenu.instance.PlayMusic ((int)SoundMenu.BUTTON_CLICK);
 		// Until the tutorial is finished, only the item tab (id 1) reacts, and only at tutorial
 		// step 2.
 		if (StaticLOLDefends.isHelped) {
