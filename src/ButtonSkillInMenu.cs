@@ -168,10 +168,10 @@ public class ButtonSkillInMenu : MonoBehaviour
         SaveItemCount(temp);
     }
 
-    void SaveItemCount(string strUnlock)
+    void SaveItemCount(string strItemCount)
     {
         PlayerPrefs.DeleteKey("LOLDefendsItemCount_BRARETO");
-        PlayerPrefs.SetString("LOLDefendsItemCount_BRARETO", strUnlock);
+        PlayerPrefs.SetString("LOLDefendsItemCount_BRARETO", strItemCount);
         PlayerPrefs.Save();
     }
 

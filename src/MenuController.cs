@@ -490,10 +490,10 @@ public class MenuController : MonoBehaviour, IBridgePaymentUnityListener
             }
         }
     }
-    public void SaveItemCount(string strUnlock)
+    public void SaveItemCount(string strItemCount)
     {
         PlayerPrefs.DeleteKey("LOLDefendsItemCount_BRARETO");
-        PlayerPrefs.SetString("LOLDefendsItemCount_BRARETO", strUnlock);
+        PlayerPrefs.SetString("LOLDefendsItemCount_BRARETO", strItemCount);
         PlayerPrefs.Save();
     }
    
@@ -525,10 +525,10 @@ public class MenuController : MonoBehaviour, IBridgePaymentUnityListener
             }
         }
     }
-    public void SaveStar(string strUnlock)
+    public void SaveStar(string strStar)
     {
         PlayerPrefs.DeleteKey("LOLDefendsStar_BRARETO");
-        PlayerPrefs.SetString("LOLDefendsStar_BRARETO", strUnlock);
+        PlayerPrefs.SetString("LOLDefendsStar_BRARETO", strStar);
         PlayerPrefs.Save();
     }
 
