@@ -572,13 +572,13 @@ public class CharacterController : MonoBehaviour
 	{
 		if (isEndAnimation) {
 			if (target) {
-				Vector2 rotate1 = new Vector2 (tf.position.x, tf.position.y + 1);
+				Vector2 pointOnLand = new Vector2 (tf.position.x, tf.position.y + 1);
 				// The angle between straight up and the direction to the target comes from the law
 				// of cosines. A is always 1, and B of 0 (target on the tower) gives NaN rather
 				// than an exception.
-				float A = Vector2.Distance (rotate1, tf.position);
+				float A = Vector2.Distance (pointOnLand, tf.position);
 				float B = Vector2.Distance (target.transform.position, tf.position);
-				float C = Vector2.Distance (rotate1, target.position);
+				float C = Vector2.Distance (pointOnLand, target.position);
 				try {
 					// Mathf.Acos does not throw, so this catch never runs. Under 90 degrees means
 					// the target is above the tower.
@@ -914,17 +914,17 @@ public class CharacterController : MonoBehaviour
             float distance = Vector2.Distance(transform.position, targetSelect.position);
             // The slope angle is taken with Atan and corrected for the vertical case. The division
             // by zero there yields infinity, not an exception.
-            float goc = Mathf.Atan((targetSelect.position.y - transform.position.y) / (targetSelect.position.x - transform.position.x)) * 180 / Mathf.PI;
+            float angle = Mathf.Atan((targetSelect.position.y - transform.position.y) / (targetSelect.position.x - transform.position.x)) * 180 / Mathf.PI;
           
                 if (targetSelect.position.x == transform.position.x)
                 {
                     if (targetSelect.position.y < transform.position.y)
                     {
-                        goc = 90;
+                        angle = 90;
                     }
                     else
                     {
-                        goc = -90;
+                        angle = -90;
                     }
                 }
             
@@ -941,10 +941,10 @@ public class CharacterController : MonoBehaviour
             {
                 isContrary = false;
             }
-            // Five bullets fan out at goc-30, -15, 0, +15 and +30 degrees.
+            // Five bullets fan out at angle-30, -15, 0, +15 and +30 degrees.
             for (int i = 0; i < 5; i++)
             {
-                Shot(goc - 30 + i * 15, distance, targetSelect.position, isContrary);
+                Shot(angle - 30 + i * 15, distance, targetSelect.position, isContrary);
             }
         }
 	}
@@ -1245,10 +1245,10 @@ public class CharacterController : MonoBehaviour
 		// the aura's bonus back on its next Update, as isSolukaBuff is still set.
 		foreach (Transform contTf in listTowerSuloka) {
 			if (contTf.gameObject.activeInHierarchy) {
-				CharacterController cont2 = contTf.GetComponent<CharacterController> ();
-				if (cont2.solukaBuff) {
-					BulletPool.instance.PoolObject (cont2.solukaBuff);
-					cont2.solukaBuff = null;
+				CharacterController cont = contTf.GetComponent<CharacterController> ();
+				if (cont.solukaBuff) {
+					BulletPool.instance.PoolObject (cont.solukaBuff);
+					cont.solukaBuff = null;
 				}
 			}
 		}

@@ -43,8 +43,8 @@ public class PauseContinewBt : MonoBehaviour
             {
                 // Random.Range(0, 100) gives 0 to 99, so values up to 50 show the ad on about 51%
                 // of pauses.
-                int coef = Random.Range(0, 100);
-                if (coef <= 50)
+                int random = Random.Range(0, 100);
+                if (random <= 50)
                 {
                     BridgeHelper.setAdVisibility(false, true);
                 }
